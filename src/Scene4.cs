@@ -525,13 +525,13 @@ public class Scene4 : MonoBehaviour
 
         Application.CaptureScreenshot("../" + folder + "/" + number + ".png");
         frameCount++;
-        SaveScreenshot(Application.dataPath + "/screen2.png");
         // These buttons are hidden during capture and shown again by GetScreenshot.
         fbbtn.SetActive(false);
         screenshotBtn.SetActive(false);
         finalSceneEatBtn.SetActive(false);
         replaybtn.SetActive(false); Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.InversedLarge);
         Handheld.StartActivityIndicator();
+        SaveScreenshot(Application.dataPath + "/screen2.png");
 
     }
     public void SaveScreenshot(string filePath)

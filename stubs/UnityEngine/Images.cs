@@ -1,0 +1,66 @@
+// Stand-in for the game engine's textures and web loader (UnityEngine), not the engine: a texture is
+// its RGB pixels in memory, PNG is read and written through the BigGustave package, and WWW reads
+// only file:// addresses, at once.
+using System.IO;
+using BigGustave;
+
+namespace UnityEngine
+{
+    public enum TextureFormat { RGB24 }
+
+    public sealed class Texture2D : Object
+    {
+        int width, height;
+        byte[] rgb;
+
+        public Texture2D(int width, int height, TextureFormat format, bool mipmap)
+        {
+            this.width = width;
+            this.height = height;
+            rgb = new byte[width * height * 3];
+        }
+
+        internal void Load(Png png)
+        {
+            width = png.Width;
+            height = png.Height;
+            rgb = new byte[width * height * 3];
+            for (int i = 0; i < width * height; i++)
+            {
+                Pixel pixel = png.GetPixel(i % width, i / width);
+                (rgb[3 * i], rgb[3 * i + 1], rgb[3 * i + 2]) = (pixel.R, pixel.G, pixel.B);
+            }
+        }
+
+        public byte[] EncodeToPNG()
+        {
+            PngBuilder png = PngBuilder.Create(width, height, false);
+            for (int i = 0; i < width * height; i++)
+                png.SetPixel(rgb[3 * i], rgb[3 * i + 1], rgb[3 * i + 2], i % width, i / width);
+            return png.Save();
+        }
+    }
+
+    public sealed class WWW
+    {
+        readonly byte[] bytes;
+        public readonly string error;
+        public bool isDone => true;
+
+        public WWW(string url)
+        {
+            string path = url.StartsWith("file://") ? url.Substring("file://".Length) : url;
+            if (File.Exists(path))
+                bytes = File.ReadAllBytes(path);
+            else
+                error = "cannot read " + url;
+        }
+
+        /// <summary>Leaves the texture as it was when nothing was read.</summary>
+        public void LoadImageIntoTexture(Texture2D texture)
+        {
+            if (bytes != null)
+                texture.Load(Png.Open(bytes));
+        }
+    }
+}
