@@ -44,7 +44,6 @@ namespace UnityEngine
     public sealed class WWW
     {
         readonly byte[] bytes;
-        public readonly string error;
         public bool isDone => true;
 
         public WWW(string url)
@@ -52,8 +51,6 @@ namespace UnityEngine
             string path = url.StartsWith("file://") ? url.Substring("file://".Length) : url;
             if (File.Exists(path))
                 bytes = File.ReadAllBytes(path);
-            else
-                error = "cannot read " + url;
         }
 
         /// <summary>Leaves the texture as it was when nothing was read.</summary>

@@ -31,8 +31,6 @@ namespace UnityEngine
         public static Quaternion identity => default;
 
         public static Quaternion Euler(Vector3 euler) => new Quaternion { eulerAngles = euler };
-
-        public override string ToString() => eulerAngles.ToString();
     }
 
     public struct Color
