@@ -1,14 +1,13 @@
 using System;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 
 // The start: builds the scene of the script named on the command line, then runs one line of
 // standard input after another, each with at least one frame. What the scripts and the engine's
 // stand-in log is printed as it comes.
-if (Environment.GetEnvironmentVariable("TEMP") == null)
-    Environment.SetEnvironmentVariable("TEMP", Path.GetTempPath().TrimEnd('/'));
+// The engine's stand-in is a phone, which has no TEMP.
+Environment.SetEnvironmentVariable("TEMP", null);
 Scenes.Build(args.Length > 0 ? args[0] : "Scene4");
 // The scene starts (Start runs) with the first line that is not a "set", which stands for what
 // earlier scenes left in GameManager.

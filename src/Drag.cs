@@ -38,7 +38,7 @@ public class Drag : MonoBehaviour {
 			ActionDownEvent();
 
 		// The sorting order is saved in temp before being raised to 350 so the dragged object
-		// draws above the scene. Nothing here restores it on release.
+		// draws above the scene. OnMouseUp restores it.
 		temp = this.gameObject.GetComponent<MeshRenderer>().sortingOrder;
 		this.gameObject.GetComponent<MeshRenderer>().sortingOrder = 350;
 		if (this.gameObject == GameObject.Find ("DumplingPieace")) {
@@ -147,6 +147,7 @@ public class Drag : MonoBehaviour {
 	{
 		// On release the object always returns to where the drag started.
 		transform.position = new Vector3(initialPos.x,initialPos.y,initialPos.z);
+		this.gameObject.GetComponent<MeshRenderer>().sortingOrder = temp;
 		iTween.Resume(this.gameObject);
 		if (ActionUpEvent != null)
 			ActionUpEvent();

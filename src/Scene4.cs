@@ -69,12 +69,13 @@ public class Scene4 : MonoBehaviour
     void Update()
     {
        
-        // This polls for the file named by screenshot(). When the file appears, the spinner stops
-        // and a new capture is allowed.
+        // This polls for the file named by screenshot(), which the device writes under the
+        // persistent data folder. When the file appears, the spinner stops and a new capture is
+        // allowed.
         if (isCaptureStarted==true)
         {
             Debug.Log("pic updating");
-            if (System.IO.File.Exists(imageStr))
+            if (System.IO.File.Exists(Application.persistentDataPath + "/" + imageStr))
             {
                 Handheld.StopActivityIndicator();
                 Debug.Log("pic captured");
@@ -133,7 +134,7 @@ public class Scene4 : MonoBehaviour
                             // the camera at the tap point.
                             Instantiate(GameObject.Find("mask"), Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 5)), Quaternion.identity);
                             GameObject.Find("lickParticle").GetComponent<ParticleSystem>().Play();
-                            GameObject.Find("lickParticle").transform.localPosition = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 5);
+                            GameObject.Find("lickParticle").transform.localPosition = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 5));
 						}
 					}
 
@@ -501,9 +502,9 @@ public class Scene4 : MonoBehaviour
             picCount++;
             imageStr = "ScreenShot" + picCount + ".png";
             Application.CaptureScreenshot(imageStr);
-            // CaptureScreenshot writes the file at the end of the frame, so it is usually missing
-            // here. The spinner shows until Update finds the file.
-            if (!System.IO.File.Exists(imageStr))
+            // CaptureScreenshot writes the file under the persistent data folder at the end of the
+            // frame, so it is usually missing here. The spinner shows until Update finds the file.
+            if (!System.IO.File.Exists(Application.persistentDataPath + "/" + imageStr))
             {
                 Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.InversedSmall);
                 Handheld.StartActivityIndicator();
@@ -536,11 +537,14 @@ public class Scene4 : MonoBehaviour
     }
     public void SaveScreenshot(string filePath)
     {
-        Texture2D screenshot = GetScreenshot(CaptureMethod.AppCapture_Synch);
-        byte[] screenshotBytes = screenshot.EncodeToPNG();
-        System.IO.File.WriteAllBytes(filePath, screenshotBytes);
+        StartCoroutine(GetScreenshot(CaptureMethod.AppCapture_Synch, screenshot =>
+        {
+            byte[] screenshotBytes = screenshot.EncodeToPNG();
+            System.IO.File.WriteAllBytes(filePath, screenshotBytes);
+            Destroy(screenshot);
+        }));
     }
-    public Texture2D GetScreenshot(CaptureMethod method)
+    public IEnumerator GetScreenshot(CaptureMethod method, System.Action<Texture2D> done)
     {
         if (method == CaptureMethod.AppCapture_Synch)
         {
@@ -551,15 +555,19 @@ public class Scene4 : MonoBehaviour
             tempFileCount++;
             // take the screenshot, save it as a file
             Application.CaptureScreenshot(filename);
+            // The device writes it under the persistent data folder at the end of the frame; it is
+            // loaded once it is there, while the game goes on.
+            filename = Application.persistentDataPath + "/" + filename;
+            while (!System.IO.File.Exists(filename)) yield return null;
             // load the file we just saved as a WWW object
 
             WWW www = new WWW("file://" + filename.Replace(System.IO.Path.DirectorySeparatorChar.ToString(), "/"));
             // create a 2D texture for the result
             Texture2D screenshotTexture = new Texture2D(Screen.width, Screen.height, TextureFormat.RGB24, false);
-            // busy-wait for the background IO to complete
+            // wait for the background IO to complete
          
             // stuff it into the texture
-            while (!www.isDone) { };
+            yield return www;
             // The texture is filled from the file before the file is deleted below.
             www.LoadImageIntoTexture(screenshotTexture);
             Handheld.StopActivityIndicator();
@@ -570,12 +578,12 @@ public class Scene4 : MonoBehaviour
             // The save folder opens 2 s later, after the capture call has returned.
             StartCoroutine(openfolder());
             System.IO.File.Delete(filename);
-            return screenshotTexture;
+            done(screenshotTexture);
         }
         else
         {
             // other capture methods not implemented yet
-            return null;
+            done(null);
         }
     }
 

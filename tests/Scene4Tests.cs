@@ -143,7 +143,7 @@ public class Scene4Tests : SceneTest
     }
 
     [Fact]
-    public void ScreenshotsAreNumberedAndASecondPressWaitsForTheFile()
+    public void ScreenshotsAreNumberedAndASecondPressWaitsForTheFileInThePersistentFolder()
     {
         GameObject game = Start("Scene4");
         game.SendMessage("screenshot");
@@ -154,20 +154,24 @@ public class Scene4Tests : SceneTest
         Assert.False(Handheld.activityIndicatorShown);
         game.SendMessage("screenshot");
         Engine.Frame();
-        Assert.Equal(800, Png.Open(File.ReadAllBytes("ScreenShot1.png")).Width);
-        Assert.True(File.Exists("ScreenShot2.png"));
-        Assert.False(File.Exists("ScreenShot3.png"));
+        Assert.Equal(800, Png.Open(File.ReadAllBytes(Application.persistentDataPath + "/ScreenShot1.png")).Width);
+        Assert.True(File.Exists(Application.persistentDataPath + "/ScreenShot2.png"));
+        Assert.False(File.Exists(Application.persistentDataPath + "/ScreenShot3.png"));
     }
 
     [Fact]
-    public void ACaptureWritesItsFilesShowsTheButtonsAgainAndOpensTheFolderLater()
+    public void ACaptureHidesTheButtonsUntilItsFileIsLoadedThenSavesItAndOpensTheFolderLater()
     {
-        Directory.CreateDirectory("../frame dumps");
+        Directory.CreateDirectory(Application.dataPath + "/frame dumps");
         GameObject game = Start("Scene4");
         game.SendMessage("capimage");
         Engine.Frame();
-        Assert.True(File.Exists("../frame dumps/000000.png"));
-        Assert.Equal(480, Png.Open(File.ReadAllBytes(Application.dataPath + "/screen2.png")).Height);
+        Assert.Null(GameObject.Find("fbbtn"));
+        Assert.True(Handheld.activityIndicatorShown);
+        Engine.Run(0.1f);
+        Assert.True(File.Exists(Application.dataPath + "/frame dumps/000000.png"));
+        Assert.Equal(800, Png.Open(File.ReadAllBytes(Application.dataPath + "/screen2.png")).Width);
+        Assert.Empty(Directory.GetFiles(Application.persistentDataPath, "DonutShop*"));
         Assert.All(new[] { "fbbtn", "replaybtn", "screenshotBtn", "finalSceneEatBtn" }, b => Assert.NotNull(GameObject.Find(b)));
         Assert.False(Handheld.activityIndicatorShown);
         Assert.DoesNotContain("[url]", log.ToString());

@@ -8,7 +8,7 @@ using Xunit;
 
 /// <summary>
 /// Each test builds its scene through the example's Scenes and runs in a new folder of its own, where
-/// PlayerPrefs, captures and TEMP go; what is logged is kept in log.
+/// PlayerPrefs and captures go; TEMP is unset, as on a phone. What is logged is kept in log.
 /// </summary>
 public abstract class SceneTest : IDisposable
 {
@@ -20,7 +20,7 @@ public abstract class SceneTest : IDisposable
     protected SceneTest()
     {
         Directory.SetCurrentDirectory(Directory.CreateDirectory(Path.Combine(root, "game")).FullName);
-        Environment.SetEnvironmentVariable("TEMP", Directory.GetCurrentDirectory());
+        Environment.SetEnvironmentVariable("TEMP", null);
         Console.SetOut(log);
     }
 

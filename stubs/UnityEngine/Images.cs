@@ -1,6 +1,6 @@
 // Stand-in for the game engine's textures and web loader (UnityEngine), not the engine: a texture is
 // its RGB pixels in memory, PNG is read and written through the BigGustave package, and WWW reads
-// only file:// addresses, at once.
+// only file:// addresses, at once; a coroutine that yields it goes on in the next frame.
 using System.IO;
 using BigGustave;
 
@@ -39,6 +39,8 @@ namespace UnityEngine
                 png.SetPixel(rgb[3 * i], rgb[3 * i + 1], rgb[3 * i + 2], i % width, i / width);
             return png.Save();
         }
+
+        internal override void Free() => rgb = null;
     }
 
     public sealed class WWW
@@ -53,11 +55,8 @@ namespace UnityEngine
                 bytes = File.ReadAllBytes(path);
         }
 
-        /// <summary>Leaves the texture as it was when nothing was read.</summary>
-        public void LoadImageIntoTexture(Texture2D texture)
-        {
-            if (bytes != null)
-                texture.Load(Png.Open(bytes));
-        }
+        /// <summary>When nothing was read, the texture becomes the engine's 8 × 8 placeholder, blank here.</summary>
+        public void LoadImageIntoTexture(Texture2D texture) =>
+            texture.Load(Png.Open(bytes ?? new Texture2D(8, 8, TextureFormat.RGB24, false).EncodeToPNG()));
     }
 }

@@ -22,6 +22,11 @@ namespace UnityEngine
             copy.transform.rotation = rotation;
             return copy;
         }
+
+        /// <summary>Frees what the object holds: a texture's pixels.</summary>
+        public static void Destroy(Object obj) => obj.Free();
+
+        internal virtual void Free() { }
     }
 
     public sealed class GameObject : Object
