@@ -1,5 +1,5 @@
 /// <summary>
-/// How Scene4.GetScreenshot takes its picture. Only the synchronous app capture is offered.
+/// How Scene4.GetScreenshot takes its picture. Only the app's own capture is offered.
 /// </summary>
 public enum CaptureMethod
 {

@@ -46,7 +46,6 @@ namespace UnityEngine
     public sealed class WWW
     {
         readonly byte[] bytes;
-        public bool isDone => true;
 
         public WWW(string url)
         {
