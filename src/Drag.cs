@@ -14,7 +14,7 @@ public class Drag : MonoBehaviour {
 	private Vector3 screenPoint;
 	private Vector3 offset;
 	bool isTool,isMashroomtool,isWhisker,isBowlDone,isBlenderDone;
-	int temp;
+	int initialSortingOrder;
 	bool isMain;
 	float value;
 	bool isRotate;
@@ -37,9 +37,9 @@ public class Drag : MonoBehaviour {
 		if (ActionDownEvent != null)
 			ActionDownEvent();
 
-		// The sorting order is saved in temp before being raised to 350 so the dragged object
-		// draws above the scene. OnMouseUp restores it.
-		temp = this.gameObject.GetComponent<MeshRenderer>().sortingOrder;
+		// The sorting order is saved in initialSortingOrder before being raised to 350 so the
+		// dragged object draws above the scene. OnMouseUp restores it.
+		initialSortingOrder = this.gameObject.GetComponent<MeshRenderer>().sortingOrder;
 		this.gameObject.GetComponent<MeshRenderer>().sortingOrder = 350;
 		if (this.gameObject == GameObject.Find ("DumplingPieace")) {
 			GameObject.Find ("DumplingPieace").GetComponent<MeshRenderer>().enabled = true;
@@ -70,7 +70,7 @@ public class Drag : MonoBehaviour {
 	if(this.gameObject == GameObject.Find("Scene2Item1"))
 		{
 			iTween.Pause(this.gameObject);
-			this.gameObject.transform.rotation =  Quaternion.Euler (new Vector3 (0,0,0));
+			this.gameObject.transform.rotation =  Quaternion.identity;
 		}
 		// Idle iTween animations are paused for the drag and resumed in OnMouseUp.
 		iTween.Pause (this.gameObject);
@@ -146,8 +146,8 @@ public class Drag : MonoBehaviour {
 	void OnMouseUp()
 	{
 		// On release the object always returns to where the drag started.
-		transform.position = new Vector3(initialPos.x,initialPos.y,initialPos.z);
-		this.gameObject.GetComponent<MeshRenderer>().sortingOrder = temp;
+		transform.position = initialPos;
+		this.gameObject.GetComponent<MeshRenderer>().sortingOrder = initialSortingOrder;
 		iTween.Resume(this.gameObject);
 		if (ActionUpEvent != null)
 			ActionUpEvent();
@@ -156,7 +156,7 @@ public class Drag : MonoBehaviour {
 		}
 		if(this.gameObject == GameObject.Find("Scene2Item1"))
 		{
-			iTween.Resume (this.gameObject);;
+			iTween.Resume (this.gameObject);
 		}
 		if(this.gameObject == GameObject.Find("Item2"))
 		{
