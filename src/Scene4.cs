@@ -6,7 +6,7 @@ public class Scene4 : MonoBehaviour
     AudioSource thisAudio;
     string dialgueCategory;
     string sauceTypes = "circle";
-    int temp = 1, tempSauce = 1, tempShape = 1;
+    int selectedItem = 1, tempSauce = 1, tempShape = 1;
     float inc = 0.5f;
     string imageStr;
     public GameObject [] dialgues;
@@ -33,7 +33,7 @@ public class Scene4 : MonoBehaviour
     int frameCount = 0;
     string folder = "frame dumps";
     bool isTongue;
-    float Desc=1;
+    float juiceHeight=1;
     float valueLick = 1;
     int isLick = 1;
     int glassno = 1;
@@ -110,7 +110,7 @@ public class Scene4 : MonoBehaviour
                             GameObject newItem = new GameObject("item" + count++);
                             newItem.AddComponent<tk2dSprite>();
                             newItem.GetComponent<tk2dSprite>().Collection = GameObject.Find("wafer").GetComponent<tk2dSprite>().Collection;
-                            newItem.GetComponent<tk2dSprite>().SetSprite(dialgueCategory + temp + ")");
+                            newItem.GetComponent<tk2dSprite>().SetSprite(dialgueCategory + selectedItem + ")");
                             newItem.GetComponent<tk2dSprite>().SortingOrder = 14;
                             newItem.tag = "custom";
                             // The z of 150 is the distance from the camera used to turn the tap
@@ -229,8 +229,8 @@ public class Scene4 : MonoBehaviour
     {
         StartCoroutine(emitSpark());
         iTween.MoveTo(GameObject.Find("ButtonsBar"), iTween.Hash("y", 0.23f, "islocal", true, "easeType", iTween.EaseType.easeInOutBounce, "time", 0.1f));
-        // The chosen item number is kept in temp for building the sprite name below.
-        temp = k;
+        // The chosen item number is kept in selectedItem for building the sprite name below.
+        selectedItem = k;
         isDialogueDisable = true;
         // Only the sprite for the open category changes. The renderer is enabled first so a hidden
         // slot shows on its first pick.
@@ -238,19 +238,19 @@ public class Scene4 : MonoBehaviour
         {
 
             GameObject.Find("Sideorder").GetComponent<MeshRenderer>().enabled = true;
-            GameObject.Find("Sideorder").GetComponent<tk2dSprite>().SetSprite(dialgueCategory + temp + ")");
+            GameObject.Find("Sideorder").GetComponent<tk2dSprite>().SetSprite(dialgueCategory + selectedItem + ")");
         }
         if (dialgueCategory == "chopsticks (")
         {
 
             GameObject.Find("Sticks").GetComponent<MeshRenderer>().enabled = true;
-            GameObject.Find("Sticks").GetComponent<tk2dSprite>().SetSprite(dialgueCategory + temp + ")");
+            GameObject.Find("Sticks").GetComponent<tk2dSprite>().SetSprite(dialgueCategory + selectedItem + ")");
         }
         if (dialgueCategory == "sauce")
         {
 
             GameObject.Find("Sauce").GetComponent<MeshRenderer>().enabled = true;
-            GameObject.Find("Sauce").GetComponent<tk2dSprite>().SetSprite(dialgueCategory + temp + "_03");
+            GameObject.Find("Sauce").GetComponent<tk2dSprite>().SetSprite(dialgueCategory + selectedItem + "_03");
         }
         // Every dialogue slides off screen to y -6.64, not only the open one.
         for (int j = 0; j < dialgues.Length; j++)
@@ -310,17 +310,17 @@ public class Scene4 : MonoBehaviour
                 for (int j = 0; j < dialgues[i].transform.childCount; j++)
                 {
                     
-                    float temp1;
-                    float temp2;
+                    float scaleX;
+                    float scaleY;
                     // The scale is read before the tween so the second ScaleTo returns to the
                     // exact starting size.
-                    temp1 = dialgues[i].transform.GetChild(j).gameObject.transform.localScale.x;
-                    temp2 = dialgues[i].transform.GetChild(j).gameObject.transform.localScale.y;
+                    scaleX = dialgues[i].transform.GetChild(j).gameObject.transform.localScale.x;
+                    scaleY = dialgues[i].transform.GetChild(j).gameObject.transform.localScale.y;
                     if (j != 0)
                     {
-                        iTween.ScaleTo(dialgues[i].transform.GetChild(j).gameObject, iTween.Hash("x", temp1 + 0.1f, "y", temp2 + 0.1f, "easeType", iTween.EaseType.easeInBounce, "time", 0.1f));
+                        iTween.ScaleTo(dialgues[i].transform.GetChild(j).gameObject, iTween.Hash("x", scaleX + 0.1f, "y", scaleY + 0.1f, "easeType", iTween.EaseType.easeInBounce, "time", 0.1f));
                         yield return new WaitForSeconds(0.2f);
-                        iTween.ScaleTo(dialgues[i].transform.GetChild(j).gameObject, iTween.Hash("x", temp1, "y", temp2, "easeType", iTween.EaseType.easeInBounce, "time", 0.1f));
+                        iTween.ScaleTo(dialgues[i].transform.GetChild(j).gameObject, iTween.Hash("x", scaleX, "y", scaleY, "easeType", iTween.EaseType.easeInBounce, "time", 0.1f));
                         
                         yield return new WaitForSeconds(0.2f);
                     }
@@ -619,9 +619,9 @@ public class Scene4 : MonoBehaviour
     /// </summary>
     public void licking()
     {
-        Desc -= 0.1f;
-        GameObject.Find("JuiceWater").transform.localScale = new Vector3(GameObject.Find("JuiceWater").transform.localScale.x, Desc, 1);
-        if (Desc <= 0)
+        juiceHeight -= 0.1f;
+        GameObject.Find("JuiceWater").transform.localScale = new Vector3(GameObject.Find("JuiceWater").transform.localScale.x, juiceHeight, 1);
+        if (juiceHeight <= 0)
         {
             GameObject.Find("dummyRect").GetComponent<tk2dButton>().enabled = false;
         }
