@@ -240,8 +240,8 @@ public class Drag : MonoBehaviour {
 				iTween.MoveTo(GameObject.Find("Item33 (2)"),iTween.Hash("x",-4.98f,"islocal",true));
 				GameObject.Find("onBtn").GetComponent<tk2dButton>().enabled = false;
 				GameObject.Find("toolsBG").SetActive(false);
-				GameObject.Find ("ButtonsText").gameObject.transform.GetChild (1).GetComponent<MeshRenderer> ().enabled = false;
-				GameObject.Find ("ButtonsText").gameObject.transform.GetChild (0).GetComponent<MeshRenderer> ().enabled = true;
+				GameObject.Find ("ButtonsText").transform.GetChild (1).GetComponent<MeshRenderer> ().enabled = false;
+				GameObject.Find ("ButtonsText").transform.GetChild (0).GetComponent<MeshRenderer> ().enabled = true;
 			}
 			// The next button is re-enabled on every call after completion, not only the first
 			// time.

@@ -314,8 +314,8 @@ public class Scene4 : MonoBehaviour
                     float scaleY;
                     // The scale is read before the tween so the second ScaleTo returns to the
                     // exact starting size.
-                    scaleX = dialgues[i].transform.GetChild(j).gameObject.transform.localScale.x;
-                    scaleY = dialgues[i].transform.GetChild(j).gameObject.transform.localScale.y;
+                    scaleX = dialgues[i].transform.GetChild(j).localScale.x;
+                    scaleY = dialgues[i].transform.GetChild(j).localScale.y;
                     if (j != 0)
                     {
                         iTween.ScaleTo(dialgues[i].transform.GetChild(j).gameObject, iTween.Hash("x", scaleX + 0.1f, "y", scaleY + 0.1f, "easeType", iTween.EaseType.easeInBounce, "time", 0.1f));
@@ -626,9 +626,9 @@ public class Scene4 : MonoBehaviour
             GameObject.Find("dummyRect").GetComponent<tk2dButton>().enabled = false;
         }
         // Every child of bowlItem3 is hidden on each lick.
-        for (int i = 0; i < GameObject.Find("bowlItem3").gameObject.transform.childCount; i++)
+        for (int i = 0; i < GameObject.Find("bowlItem3").transform.childCount; i++)
         {
-            GameObject.Find("bowlItem3").gameObject.transform.GetChild(i).gameObject.SetActive(false);
+            GameObject.Find("bowlItem3").transform.GetChild(i).gameObject.SetActive(false);
         }
         // The check is needed because GameObject.Find cannot see "orange" once it has been
         // deactivated, so later calls get null.
