@@ -111,7 +111,7 @@ public class Drag : MonoBehaviour {
 			transform.position =  curPositionto;
 			this.gameObject.GetComponent<MeshRenderer>().sortingOrder = 1250;
 
-			startMixingFunc6(GameObject.Find("bowlitem4 (1)"),0.007f);
+			startMixingChocolateChip(GameObject.Find("bowlitem4 (1)"),0.007f);
 		}
 		if(this.gameObject == GameObject.Find("ItemSc212"))
 		{
@@ -179,14 +179,14 @@ public class Drag : MonoBehaviour {
 	/// ///boiling
 	/// </summary>
 	/// <param name="inc">Inc.</param>
-	void startMixingFunc2(GameObject obj,float inc)
+	void startMixingBoiling(GameObject obj,float inc)
 	{
 }
 	/// <summary>
 	/// ///boiling end
 	/// </summary>
 	/// <param name="inc">Inc.</param>
-	void startMixingFunc11(GameObject obj,float inc)
+	void startMixingBoilingEnd(GameObject obj,float inc)
 	{
 		// Each call adds inc. The alpha climbs past 1 and is clamped when rendered, so the extra
 		// range just adds time before the step completes.
@@ -215,7 +215,7 @@ public class Drag : MonoBehaviour {
 		}
 	}
 	//pan
-	void startMixingFunc3(GameObject obj,float inc)
+	void startMixingPan(GameObject obj,float inc)
 	{
 		// The pan step swaps to sprite 9 for value between 0.5 and 1.1, and to sprite 10 for value
 		// between 1.6 and 2.5.
@@ -254,7 +254,7 @@ public class Drag : MonoBehaviour {
 	/// ////burner
 	/// </summary>
 	/// <param name="inc">Inc.</param>
-	void startMixingFunc1(GameObject obj,float inc)
+	void startMixingBurner(GameObject obj,float inc)
 	{
 		if (value <= 2.5f) {
 			value += inc;
@@ -275,7 +275,7 @@ public class Drag : MonoBehaviour {
 		}
 }
 	//Mashroom
-	void startMixingFunc4(GameObject obj,float inc)
+	void startMixingMashroom(GameObject obj,float inc)
 	{
 		if (value <= 2f) {
 			value += inc;
@@ -320,7 +320,7 @@ public class Drag : MonoBehaviour {
 		GameObject.Find("Scene1").SendMessage ("updateNext");
 	}
 	///Whisker
-	void startMixingFunc5(GameObject obj,float inc)
+	void startMixingWhisker(GameObject obj,float inc)
 	{
 		if (value <= 2f) {
 			value += inc;
@@ -350,7 +350,7 @@ public class Drag : MonoBehaviour {
 
 	}
 	//ChocolateChip
-	void startMixingFunc6(GameObject obj,float inc)
+	void startMixingChocolateChip(GameObject obj,float inc)
 	{
 		// Alpha follows value, so the mix is fully visible at 1. The step completes once value
 		// passes 2, which at 0.007 per drag frame takes about 286 frames.
