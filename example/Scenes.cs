@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// Builds the scene of one script as the engine would load it: a camera, the objects that the
-/// script's jobs find by name with the components they take from them, and the script's public
+/// script's methods find by name with the components they take from them, and the script's public
 /// fields wired as the inspector would. The camera sits at x 6 and shows 16 units over the 480
 /// pixels of the screen, so world (x, y) is at screen (400 + 30 (x - 6), 240 + 30 y).
 /// </summary>
