@@ -565,9 +565,8 @@ public class Scene4 : MonoBehaviour
             // create a 2D texture for the result
             Texture2D screenshotTexture = new Texture2D(Screen.width, Screen.height, TextureFormat.RGB24, false);
             // wait for the background IO to complete
-         
-            // stuff it into the texture
             yield return www;
+            // stuff it into the texture
             // The texture is filled from the file before the file is deleted below.
             www.LoadImageIntoTexture(screenshotTexture);
             Handheld.StopActivityIndicator();

@@ -49,10 +49,10 @@ public class DragTests : SceneTest
         Engine.Run(0.25f);
         Engine.Press(280, 330);
         Engine.Run(1);
-        Assert.Equal(0, GameObject.Find("Scene2Item1").transform.rotation.eulerAngles.z);
+        Assert.Equal(0, GameObject.Find("Scene2Item1").transform.localEulerAngles.z);
         Engine.Release();
         Engine.Run(1);
-        Assert.Equal(80, GameObject.Find("Scene2Item1").transform.rotation.eulerAngles.z);
+        Assert.Equal(80, GameObject.Find("Scene2Item1").transform.localEulerAngles.z);
     }
 
     [Fact]

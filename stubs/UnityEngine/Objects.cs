@@ -194,7 +194,6 @@ namespace UnityEngine
 
         public Quaternion rotation
         {
-            get => Quaternion.Euler(localEulerAngles);
             set => localEulerAngles = value.eulerAngles;
         }
 

@@ -29,8 +29,6 @@ namespace UnityEngine
         public Vector3 eulerAngles;
 
         public static Quaternion identity => default;
-
-        public static Quaternion Euler(Vector3 euler) => new Quaternion { eulerAngles = euler };
     }
 
     public struct Color
